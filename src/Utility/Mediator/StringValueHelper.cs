@@ -1,0 +1,45 @@
+using System;
+using System.Reflection;
+using System.Windows.Markup;
+using System.Windows;
+
+namespace FENROZA.Common.Utility.Mediator
+{
+  public static class StringValueHelper
+  {
+    public static string GetStringValue(this Enum topic)
+    {
+      Type type = topic.GetType();
+
+      FieldInfo fi = type.GetField(topic.ToString());
+
+      StringValueAttribute[] attrs =
+         fi.GetCustomAttributes(typeof(StringValueAttribute),
+                                 false) as StringValueAttribute[];
+
+      string output = attrs.Length > 0 ? attrs[0].Value : string.Empty;
+
+      return output;
+    }
+    public static bool Equals(this Enum topic, string value)
+    {
+      return value == topic.GetStringValue();
+    }
+
+    /// <summary>
+    /// Convert a string into it's MediatorTopic enumeration.
+    /// </summary>
+    public static MediatorTopic GetTopic( this string value )
+    {
+      foreach ( MediatorTopic enund in Enum.GetValues( typeof( MediatorTopic ) ) )
+      {
+        if ( enund.GetStringValue() == value )
+        {
+          return enund;
+        }
+      }
+      return MediatorTopic.Undefined;
+    }
+
+  }
+}
