@@ -1,0 +1,11 @@
+using System;
+
+
+namespace FENROZA.Common.Model
+{
+    [Flags]
+    public enum MessageFlags
+    {
+        None = 0
+    }
+}

@@ -1,0 +1,10 @@
+namespace FENROZA.Common.Model
+{
+    public enum SimpleMessageStatus
+    {
+        None,
+        Green,
+        Yellow,
+        Red
+    }
+}
