@@ -44,9 +44,10 @@ namespace FENROZA.Common.Controls.Carousel
                 double y = finalSize.Height / 2.0;
                 if (angle.HasValue)
                 {
+                    double sin = Math.Sin(angle.Value);
                     x += (finalSize.Width - size.Width) / 2.0 * Math.Cos(angle.Value);
-                    y -= (finalSize.Height - size.Height) / 2.0 * Math.Sin(angle.Value);
-                    SetZIndex(child, (int)Math.Round(-Math.Sin(angle.Value) * 1000.0));
+                    y -= (finalSize.Height - size.Height) / 2.0 * sin;
+                    SetZIndex(child, (int)Math.Round(-sin * 1000.0));
                 }
                 child.Arrange(new Rect(new Point(x - size.Width / 2.0, y - size.Height / 2.0), size));
             }
