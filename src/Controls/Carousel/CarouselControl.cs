@@ -130,7 +130,7 @@ namespace FENROZA.Common.Controls.Carousel
 
         private void HandlePrevious(Object o)
         {
-            if(ItemCount > 0)
+            if(ItemCount > 0 && CountVisableItems() > 0)
             {
                 var list = new List<object>(Items);
                 int itemIndex = list.IndexOf(SelectedItem);
@@ -144,7 +144,7 @@ namespace FENROZA.Common.Controls.Carousel
 
         private void HandleNext(Object o)
         {
-            if (ItemCount > 0)
+            if (ItemCount > 0 && CountVisableItems() > 0)
             {
                 var list = new List<object>(Items);
                 int itemIndex = list.IndexOf (SelectedItem);

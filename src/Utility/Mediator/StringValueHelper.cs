@@ -21,7 +21,7 @@ namespace FENROZA.Common.Utility.Mediator
 
       return output;
     }
-    public static bool Equals(this Enum topic, string value)
+    public static bool EqualsStringValue(this Enum topic, string value)
     {
       return value == topic.GetStringValue();
     }
