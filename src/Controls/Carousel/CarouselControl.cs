@@ -130,7 +130,7 @@ namespace FENROZA.Common.Controls.Carousel
 
         private void HandlePrevious(Object o)
         {
-            if(ItemCount > 0 && CountVisableItems() > 0)
+            if(ItemCount > 0 && CountVisibleItems() > 0)
             {
                 var list = new List<object>(Items);
                 int itemIndex = list.IndexOf(SelectedItem);
@@ -144,7 +144,7 @@ namespace FENROZA.Common.Controls.Carousel
 
         private void HandleNext(Object o)
         {
-            if (ItemCount > 0 && CountVisableItems() > 0)
+            if (ItemCount > 0 && CountVisibleItems() > 0)
             {
                 var list = new List<object>(Items);
                 int itemIndex = list.IndexOf (SelectedItem);
@@ -188,10 +188,10 @@ namespace FENROZA.Common.Controls.Carousel
                 var parent = item.Parent as Panel;
                 if(parent != null)
                 {
-                    var pcc = Utility.FENROZAVisualTreeHelpers.GetParent<CarouselControl>(item);
-                    if(pcc != null)
+                    var parentCarousel = Utility.FENROZAVisualTreeHelpers.GetParent<CarouselControl>(item);
+                    if(parentCarousel != null)
                     {
-                        item.RemoveHandler(UIElement.MouseDownEvent, new MouseButtonEventHandler(pcc.MouseDownOnItem));
+                        item.RemoveHandler(UIElement.MouseDownEvent, new MouseButtonEventHandler(parentCarousel.MouseDownOnItem));
                     }
                     parent.Children.Remove(item);
                 }
@@ -239,15 +239,15 @@ namespace FENROZA.Common.Controls.Carousel
             InitializeItems(Items);
         }
 
-        private int CountVisableItems()
+        private int CountVisibleItems()
         {
-            int pos = 0;
+            int count = 0;
             foreach(UIElement u in Items)
             {
                 if(u.Visibility != Visibility.Collapsed)
-                {++pos;}
+                {++count;}
             }
-            return pos;
+            return count;
         }
 
         private void SetAngles()
@@ -256,28 +256,27 @@ namespace FENROZA.Common.Controls.Carousel
             if(Items == null || ItemCount == 0)
                 return;
 
-            double anglePerItem = 2.0 * Math.PI / CountVisableItems();
+            double anglePerItem = 2.0 * Math.PI / CountVisibleItems();
 
             var en = Items.GetEnumerator();
             en.Reset();
 
-            double cur_selected = GetClosestIndex(anglePerItem, GlobalAngle);
             for (int i = 0; i < ItemCount && en.MoveNext(); ++i)
             {
                 var item = en.Current as UIElement;
                 if (item.Visibility != Visibility.Collapsed)
                 {
                     var itemAngle = GetPositiveAngle(anglePerItem * pos + GlobalAngle);
-                    AngularPanel.SetAngle(en.Current as UIElement, itemAngle);
+                    AngularPanel.SetAngle(item, itemAngle);
                     ++pos;
                 }
             }
             SelectedItem = GetClosestItem(GlobalAngle);
         }
 
-        private int GetClosestIndex(double anglePerItem, double GlobalAngle)
+        private int GetClosestIndex(double anglePerItem, double globalAngle)
         {
-            double val = anglePerItem != 0 ? (3.0 / 2.0 * Math.PI - GlobalAngle) / anglePerItem : -1;
+            double val = anglePerItem != 0 ? (3.0 / 2.0 * Math.PI - globalAngle) / anglePerItem : -1;
             int closestRounded = (int)Math.Round(val);
 
             return closestRounded;
