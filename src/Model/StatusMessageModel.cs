@@ -11,9 +11,9 @@ namespace FENROZA.Common.Model
         private MessageStatus _status;
         private MessageFlags _flags;
 
-        private SimpleMessageStatus _StatusToSimpleStatus( MessageStatus status )
+        private SimpleMessageStatus StatusToSimpleStatus( MessageStatus status )
         {
-            SimpleMessageStatus t = SimpleMessageStatus.Green;
+            SimpleMessageStatus simpleStatus = SimpleMessageStatus.Green;
 
             switch ( status )
             {
@@ -22,23 +22,23 @@ namespace FENROZA.Common.Model
                 case MessageStatus.State:
                 case MessageStatus.Trace:
                 case MessageStatus.Debug:
-                    t = SimpleMessageStatus.Green;
+                    simpleStatus = SimpleMessageStatus.Green;
                     break;
 
                 case MessageStatus.Warning:
-                    t = SimpleMessageStatus.Yellow;
+                    simpleStatus = SimpleMessageStatus.Yellow;
                     break;
 
                 case MessageStatus.Error:
                 case MessageStatus.Fatal:
-                    t = SimpleMessageStatus.Red;
+                    simpleStatus = SimpleMessageStatus.Red;
                     break;
 
                 default:
-                    t = SimpleMessageStatus.None;
+                    simpleStatus = SimpleMessageStatus.None;
                     break;
             }
-            return t;
+            return simpleStatus;
         }
 
         public StatusMessageModel() : base( "DockStatusMessageModel" )
@@ -103,14 +103,14 @@ namespace FENROZA.Common.Model
                 {
                     _status = value;
                     OnPropertyChanged( "Status" );
-                    SimpleStatus = _StatusToSimpleStatus( _status );
+                    SimpleStatus = StatusToSimpleStatus( _status );
                 }
             }
         }
 
         public SimpleMessageStatus SimpleStatus
         {
-            get { return _StatusToSimpleStatus( _status );  }
+            get { return StatusToSimpleStatus( _status );  }
             set
             {
                 OnPropertyChanged( "SimpleStatus" );
