@@ -17,9 +17,7 @@ namespace FENROZA.Common.Utility.Mediator
          fi.GetCustomAttributes(typeof(StringValueAttribute),
                                  false) as StringValueAttribute[];
 
-      string output = attrs.Length > 0 ? attrs[0].Value : string.Empty;
-
-      return output;
+      return attrs.Length > 0 ? attrs[0].Value : string.Empty;
     }
     public static bool EqualsStringValue(this Enum topic, string value)
     {
@@ -31,11 +29,11 @@ namespace FENROZA.Common.Utility.Mediator
     /// </summary>
     public static MediatorTopic GetTopic( this string value )
     {
-      foreach ( MediatorTopic enund in Enum.GetValues( typeof( MediatorTopic ) ) )
+      foreach ( MediatorTopic topic in Enum.GetValues( typeof( MediatorTopic ) ) )
       {
-        if ( enund.GetStringValue() == value )
+        if ( topic.GetStringValue() == value )
         {
-          return enund;
+          return topic;
         }
       }
       return MediatorTopic.Undefined;
