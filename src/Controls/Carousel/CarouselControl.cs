@@ -274,14 +274,6 @@ namespace FENROZA.Common.Controls.Carousel
             SelectedItem = GetClosestItem(GlobalAngle);
         }
 
-        private int GetClosestIndex(double anglePerItem, double globalAngle)
-        {
-            double val = anglePerItem != 0 ? (3.0 / 2.0 * Math.PI - globalAngle) / anglePerItem : -1;
-            int closestRounded = (int)Math.Round(val);
-
-            return closestRounded;
-        }
-
         private bool AnimateCarouselToItem(UIElement element)
         {
             if (element == null || AngularPanel.GetAngle(element) == null)
